@@ -6,7 +6,7 @@ using Xunit;
 namespace Wit.Tests {
     public class WitDebugTests {
         [Fact]
-        public void LogHandsTheObjectToEachPlainHandlerOnce() {
+        public void LogHandsTheObjectToEveryAddedPlainHandler() {
             WitDebug.Clear();
             var got = new List<Object>();
             WitLog dLog = sMsg => got.Add(sMsg);
