@@ -4,7 +4,7 @@ namespace Wit {
 
         private static UInt16 Get16bits(byte[] pData, int start = 0) {
 
-            return (UInt16)(pData[start + 1] << 8 + pData[start]);
+            return (UInt16)((pData[start + 1] << 8) + pData[start]);
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace Wit {
                 case 3:
                     Crc32 += Get16bits(pData, iNextDex);
                     Crc32 ^= (UInt32)(Crc32 << 16);
-                    Crc32 ^= (UInt32)pData[2] << 18;
+                    Crc32 ^= (UInt32)pData[iNextDex + 2] << 18;
                     Crc32 += Crc32 >> 11;
                     break;
                 case 2:
@@ -77,8 +77,8 @@ namespace Wit {
                 byte byte1 = pData[Dex];
                 for (uint i = 0x80; i != 0x00; i >>= 1) {
                     crc <<= 1;
-                    if ((crc & 0x8000) != 0)
-                        crc ^= (0x1021);
+                    if ((crc & 0x10000) != 0)
+                        crc ^= (0x11021);
                     if ((byte1 & i) != 0)
                         crc ^= (0x1021);
                 }

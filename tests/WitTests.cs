@@ -54,12 +54,16 @@ namespace Wit.Tests {
 
         // 4 bytes: one block and no leftover; 5, 6 and 7 add 1, 2 and 3 leftover bytes.
         [Theory]
-        [InlineData(4, 0xCC8C7322u)]
-        [InlineData(5, 0xC8DB4E68u)]
-        [InlineData(6, 0x18EAE012u)]
-        [InlineData(7, 0x3E7CB290u)]
+        [InlineData(4, 0x55582F7Au)]
+        [InlineData(5, 0x4745727Au)]
+        [InlineData(6, 0xAC813A66u)]
+        [InlineData(7, 0x0868188Au)]
         public void CalcCrcOfWholeBuffer(Int32 iLength, UInt32 expected) {
             Assert.Equal(expected, WitOSOperator.CalcCrc(pData[..iLength]));
+            // The last byte counts too.
+            byte[] pOther = pData[..iLength];
+            pOther[iLength - 1] ^= 0xFF;
+            Assert.NotEqual(expected, WitOSOperator.CalcCrc(pOther));
         }
 
         [Fact]
@@ -77,8 +81,8 @@ namespace Wit.Tests {
         public void HawkCalcCrc() {
             Assert.Equal(0u, WitOSOperator.HawkCalcCrc(new byte[0]));
             Assert.Equal(0x1021u, WitOSOperator.HawkCalcCrc(new byte[] { 0x01 }));
-            // Bit 0x8000 is set on the way, so its XOR branch runs too.
-            Assert.Equal(0xF8FF88F8u, WitOSOperator.HawkCalcCrc(pData));
+            // The CRC-16/XMODEM check value; bit 15 is set on the way, so its branch runs too.
+            Assert.Equal(0x31C3u, WitOSOperator.HawkCalcCrc(System.Text.Encoding.ASCII.GetBytes("123456789")));
         }
     }
 }
