@@ -15,7 +15,7 @@ namespace Wit {
 
             UInt32 Crc32 = (UInt32)iSize; 
             
-            UInt32 Crc323 = 0;
+            UInt32 Crc32Mix = 0;
             int i = 0;
 
             if (iSize == -1)
@@ -29,8 +29,8 @@ namespace Wit {
             int iNextDex = 0;
             for (; iSize > 0; iSize--) {
                 Crc32 += Get16bits(pData, iNextDex);
-                Crc323 = (uint)(Get16bits(pData, iNextDex + 2) << 11) ^ Crc32;
-                Crc32 = (((UInt32)(Crc32 << 16)) ^ Crc323);
+                Crc32Mix = (uint)(Get16bits(pData, iNextDex + 2) << 11) ^ Crc32;
+                Crc32 = (((UInt32)(Crc32 << 16)) ^ Crc32Mix);
                 iNextDex += 2 + 2;
                 Crc32 += Crc32 >> 11;
             }
@@ -74,12 +74,12 @@ namespace Wit {
 
             UInt32 crc = 0;
             for (int Dex = 0; Dex < pData.Length; Dex++) {
-                byte byte1 = pData[Dex];
+                byte bData = pData[Dex];
                 for (uint i = 0x80; i != 0x00; i >>= 1) {
                     crc <<= 1;
                     if ((crc & 0x10000) != 0)
                         crc ^= (0x11021);
-                    if ((byte1 & i) != 0)
+                    if ((bData & i) != 0)
                         crc ^= (0x1021);
                 }
             }
