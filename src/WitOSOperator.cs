@@ -30,14 +30,14 @@ namespace Wit {
             for (; iSize > 0; iSize--) {
                 Crc32 += Get16bits(pData, iNextDex);
                 Crc32Mix = (uint)(Get16bits(pData, iNextDex + 2) << 11) ^ Crc32;
-                Crc32 = (((UInt32)(Crc32 << 16)) ^ Crc32Mix);
+                Crc32 = (Crc32 << 16) ^ Crc32Mix;
                 iNextDex += 2 + 2;
                 Crc32 += Crc32 >> 11;
             }
             switch (i) {
                 case 3:
                     Crc32 += Get16bits(pData, iNextDex);
-                    Crc32 ^= (UInt32)(Crc32 << 16);
+                    Crc32 ^= Crc32 << 16;
                     Crc32 ^= (UInt32)pData[iNextDex + 2] << 18;
                     Crc32 += Crc32 >> 11;
                     break;
@@ -56,11 +56,11 @@ namespace Wit {
             }
 
             // The final mixing runs for every length, including zero.
-            Crc32 ^= (UInt32)(Crc32 << 3);
+            Crc32 ^= Crc32 << 3;
             Crc32 += Crc32 >> 5;
-            Crc32 ^= (UInt32)(Crc32 << 4);
+            Crc32 ^= Crc32 << 4;
             Crc32 += Crc32 >> 17;
-            Crc32 ^= (UInt32)(Crc32 << 25);
+            Crc32 ^= Crc32 << 25;
             Crc32 += Crc32 >> 6;
             return Crc32;
         }
